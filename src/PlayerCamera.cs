@@ -846,7 +846,7 @@ public class PlayerCamera
         {
             Vector3 direction3 = g_PlayerLookHere.position - g_PlayerLookHereRot.position;
             Ray pray3 = new Ray(g_PlayerLookHereRot.position, direction3);
-            bool bplayerHit3 = Physics.SphereCast(pray3, 0.1f, out playerHit, g_fAimLookHereDisX + 0.2f, layerMask);
+            bool bplayerHit3 = Physics.SphereCast(pray3, 0.1f, out playerHit, g_fPlayerLookHereDisX + 0.2f, layerMask);
             if (bplayerHit3)
             {
 

@@ -382,6 +382,20 @@ public class PlayerCameraTests
         Assert.Equal(fYaw, Yaw(g_Cam), 0.001f);
     }
 
+    [Fact]
+    public void LookHereIsPulledInByWallsAndNeverPushedOut()
+    {
+        Transform LookHereRot = g_Player.FindChild("AimLookHereRotation").FindChild("LookHereRotation");
+        // Offsets 0.5 and 0.8: a surface 1.0 out is hit at 0.9, beyond LookHere's cast of 0.7.
+        GameObject Wall = Sphere(LookHereRot.position + new Vector3(1.5f, 0, 0), 0.5f);
+        Step(1);
+        Assert.Equal(0.5f, LookHere().localPosition.x, 0.001f);
+        // A surface 0.4 out is hit at 0.3 and pulls LookHere in to 0.1.
+        Wall.transform.position = LookHereRot.position + new Vector3(0.9f, 0, 0);
+        Step(1);
+        Assert.Equal(0.1f, LookHere().localPosition.x, 0.001f);
+    }
+
     private void Step(int iFrames, float fMouseX = 0, float fMouseY = 0)
     {
         Input.SetAxis("Mouse X", fMouseX);
