@@ -385,7 +385,7 @@ public class PlayerCameraTests
     [Fact]
     public void LookHereIsPulledInByWallsAndNeverPushedOut()
     {
-        Transform LookHereRot = g_Player.FindChild("AimLookHereRotation").FindChild("LookHereRotation");
+        Transform LookHereRot = LookHere().parent;
         // Offsets 0.5 and 0.8: a surface 1.0 out is hit at 0.9, beyond LookHere's cast of 0.7.
         GameObject Wall = Sphere(LookHereRot.position + new Vector3(1.5f, 0, 0), 0.5f);
         Step(1);

@@ -48,7 +48,6 @@ namespace UnityEngine
         public static float Angle(Vector3 from, Vector3 to)
         {
             double dLength = Math.Sqrt((from.x * from.x + from.y * from.y + from.z * from.z) * (to.x * to.x + to.y * to.y + to.z * to.z));
-            if (dLength == 0) return 0;
             double dCos = (from.x * to.x + from.y * to.y + from.z * to.z) / dLength;
             return (float)(Math.Acos(Math.Clamp(dCos, -1, 1)) * 180 / Math.PI);
         }
