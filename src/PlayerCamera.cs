@@ -182,11 +182,11 @@ public class PlayerCamera
     *   初始化循環  *
     ***************/
     // 遊戲開始初始化
-    public void Start(Transform This)
+    public void Start(Transform Player)
     {
         #region 搜索與初始值設定
         // 初始設定
-        if ((g_Player = This) == null) Debug.LogError("錯誤");
+        if ((g_Player = Player) == null) Debug.LogError("錯誤");
         // Debug.LogError only logs. A missing tagged object or child still leaves a null that
         // throws on a later line.
         g_SM = GameObject.FindGameObjectWithTag("SceneManager").GetComponent<SceneManager>();
@@ -258,8 +258,8 @@ public class PlayerCamera
         g_SpriteIceArray = g_MagicArrayObj.FindChild("IceSprite").GetComponent<SpriteRenderer>();
         g_SpriteFireArray = g_MagicArrayObj.FindChild("FireSprite").GetComponent<SpriteRenderer>();
         g_SpriteNullArray = g_MagicArrayObj.FindChild("NullSprite").GetComponent<SpriteRenderer>();
-        Color CTruePlayerWhite = new Color(1f, 1f, 1f, g_fArrayAlpha = 0);
-        g_SpriteNullArray.color = g_SpriteFireArray.color = g_SpriteIceArray.color = CTruePlayerWhite;
+        Color CArrayHidden = new Color(1f, 1f, 1f, g_fArrayAlpha = 0);
+        g_SpriteNullArray.color = g_SpriteFireArray.color = g_SpriteIceArray.color = CArrayHidden;
         g_MagicArrayObj.gameObject.SetActive(false);
 
         // 準心
@@ -268,8 +268,8 @@ public class PlayerCamera
         g_AimFrameR = g_AimFrame.FindChild("R");
         g_AimFrameSpriteL = g_AimFrameL.GetComponent<SpriteRenderer>();
         g_AimFrameSpriteR = g_AimFrameR.GetComponent<SpriteRenderer>();
-        Color CTrueWhite = new Color(0.129f, 0.95f, 0.796f, g_fAimFrameAlpha = 0);
-        g_AimFrameSpriteL.color = g_AimFrameSpriteR.color = CTrueWhite;
+        Color CFrameHidden = new Color(0.129f, 0.95f, 0.796f, g_fAimFrameAlpha = 0);
+        g_AimFrameSpriteL.color = g_AimFrameSpriteR.color = CFrameHidden;
         g_AimFrame.gameObject.SetActive(false);
         g_fAimFrameX = 0;
 
@@ -380,7 +380,7 @@ public class PlayerCamera
         // 現在力量的透明度
         float fSystemAlpha = g_SM.GetSystemUI().GetSystemAlpha();
         // 現在魔法類型
-        PlayerEffectPlay.Magic fNowMagic = g_SM.GetPlayerManage().GetMagicType();
+        PlayerEffectPlay.Magic NowMagic = g_SM.GetPlayerManage().GetMagicType();
         
         // 魔法陣透明度
         if (g_fAimMagicLife > 0)
@@ -407,7 +407,7 @@ public class PlayerCamera
             }
             else
             {
-                switch (fNowMagic)
+                switch (NowMagic)
                 {
                     case PlayerEffectPlay.Magic.Ice:
                         g_SpriteIceArray.color = new Color(1f, 1f, 1f, g_fArrayAlpha * 1);
@@ -433,38 +433,38 @@ public class PlayerCamera
         if (g_AimFrame.gameObject.activeSelf)
         {
             // 狀態改變
-            switch (fNowMagic)
+            switch (NowMagic)
             {
                 case PlayerEffectPlay.Magic.Null:
                     // All four magic types ease size and colour in over a fraction of a second.
                     // Lightning is slightly faster, at 5 per second instead of 4.
-                    float fClearlySizeNull = g_fDeltaTime * 4f;
-                    g_fAimFrameSize = Mathf.Lerp(g_fAimFrameSize, 0.3f, fClearlySizeNull);
-                    g_CAimFrameColor = Color.Lerp(g_CAimFrameColor, new Color(0.695f, 0.683f, 0.824f), fClearlySizeNull);
+                    float fLerpNull = g_fDeltaTime * 4f;
+                    g_fAimFrameSize = Mathf.Lerp(g_fAimFrameSize, 0.3f, fLerpNull);
+                    g_CAimFrameColor = Color.Lerp(g_CAimFrameColor, new Color(0.695f, 0.683f, 0.824f), fLerpNull);
                     break;
                 case PlayerEffectPlay.Magic.Ice:
-                    float fClearlySizeIce = g_fDeltaTime * 4f;
-                    g_fAimFrameSize = Mathf.Lerp(g_fAimFrameSize, 0.2f, fClearlySizeIce);
-                    g_CAimFrameColor = Color.Lerp(g_CAimFrameColor, new Color(0.32f, 0.945f, 0.996f), fClearlySizeIce);
+                    float fLerpIce = g_fDeltaTime * 4f;
+                    g_fAimFrameSize = Mathf.Lerp(g_fAimFrameSize, 0.2f, fLerpIce);
+                    g_CAimFrameColor = Color.Lerp(g_CAimFrameColor, new Color(0.32f, 0.945f, 0.996f), fLerpIce);
                     break;
                 case PlayerEffectPlay.Magic.Fire:
-                    float fClearlySizeFire = g_fDeltaTime * 4f;
-                    g_fAimFrameSize = Mathf.Lerp(g_fAimFrameSize, 0.3f, fClearlySizeFire);
-                    g_CAimFrameColor = Color.Lerp(g_CAimFrameColor, new Color(1f, 0.215f, 0.215f), fClearlySizeFire);
+                    float fLerpFire = g_fDeltaTime * 4f;
+                    g_fAimFrameSize = Mathf.Lerp(g_fAimFrameSize, 0.3f, fLerpFire);
+                    g_CAimFrameColor = Color.Lerp(g_CAimFrameColor, new Color(1f, 0.215f, 0.215f), fLerpFire);
                     break;
                 case PlayerEffectPlay.Magic.Lightning:
-                    float fClearlySizeLit = g_fDeltaTime * 5f;
+                    float fLerpLit = g_fDeltaTime * 5f;
                     if (g_bLightningMode)
                     {
-                        g_fAimFrameSize = Mathf.Lerp(g_fAimFrameSize, 0.3f, fClearlySizeLit);
+                        g_fAimFrameSize = Mathf.Lerp(g_fAimFrameSize, 0.3f, fLerpLit);
                     }
                     else
                     {
                         // Lightning aim outside lightning mode shrinks the frame to 0.04, a small
                         // dot compared with 0.3.
-                        g_fAimFrameSize = Mathf.Lerp(g_fAimFrameSize, 0.04f, fClearlySizeLit);
+                        g_fAimFrameSize = Mathf.Lerp(g_fAimFrameSize, 0.04f, fLerpLit);
                     }
-                    g_CAimFrameColor = Color.Lerp(g_CAimFrameColor, new Color(0.953f,0.808f,0.183f), fClearlySizeLit);
+                    g_CAimFrameColor = Color.Lerp(g_CAimFrameColor, new Color(0.953f,0.808f,0.183f), fLerpLit);
                     break;
             }
             // Colour is multiplied by alpha in all channels, so fading also darkens the RGB.
@@ -533,8 +533,8 @@ public class PlayerCamera
                 // vector lies within 90 degrees of world forward. For example, a target facing
                 // world -X gives 90, its right is +Z, so the result is -90.
                 float fAngle = Vector3.Angle(Vector3.forward, Target.forward);
-                float fAngle2 = Vector3.Angle(Vector3.forward, Target.right);
-                if (fAngle2 < 90f)fAngle = -fAngle;
+                float fRightAngle = Vector3.Angle(Vector3.forward, Target.right);
+                if (fRightAngle < 90f)fAngle = -fAngle;
 
                 g_fX = fAngle;
                 g_fY = 20f;     // 偏移
@@ -570,8 +570,8 @@ public class PlayerCamera
     {
         // Uses the negated forward and right so the yaw looks back at the player's front.
         float fAngle = Vector3.Angle(Vector3.forward, -g_Player.forward);
-        float fAngle2 = Vector3.Angle(Vector3.forward, -g_Player.right);
-        if (fAngle2 < 90f)fAngle = -fAngle;
+        float fRightAngle = Vector3.Angle(Vector3.forward, -g_Player.right);
+        if (fRightAngle < 90f)fAngle = -fAngle;
         g_fX = fAngle;
 
         g_fXSin += g_fDeltaTime * 0.2f;
@@ -705,19 +705,19 @@ public class PlayerCamera
 
         // 設定瞄準位置
         Ray AimRay = new Ray(g_Camera.position, g_Camera.forward);
-        RaycastHit AimHit1;
+        RaycastHit AimHit;
         // The aim ray hits only these four layers. Anything on other layers is passed through.
-        int layerMask1 = (1 << LayerMask.NameToLayer("Default") | 1 << LayerMask.NameToLayer("Floor") | 1 << LayerMask.NameToLayer("Character") | 1 << LayerMask.NameToLayer("SpecialObject"));
-        bool bHit1 = Physics.Raycast(AimRay, out AimHit1, 200.0f, layerMask1);
+        int layerMask = (1 << LayerMask.NameToLayer("Default") | 1 << LayerMask.NameToLayer("Floor") | 1 << LayerMask.NameToLayer("Character") | 1 << LayerMask.NameToLayer("SpecialObject"));
+        bool bAimHit = Physics.Raycast(AimRay, out AimHit, 200.0f, layerMask);
         // A miss, a hit on the player, or a hit closer than 0.5 all place the aim target 50 units
         // along the view ray. Otherwise it goes to the hit point.
-        if (!bHit1 || (bHit1 && AimHit1.collider.tag == "Player"))
+        if (!bAimHit || (bAimHit && AimHit.collider.tag == "Player"))
         {
             g_AimTarget.position = AimRay.GetPoint(g_fAimMoveLeap);
         }
-        else if (AimHit1.distance > 0.5f)
+        else if (AimHit.distance > 0.5f)
         {
-            g_AimTarget.position = AimRay.GetPoint(AimHit1.distance);
+            g_AimTarget.position = AimRay.GetPoint(AimHit.distance);
         }
         else
         {
@@ -794,17 +794,17 @@ public class PlayerCamera
         // Casts from the script target toward the camera up to the target distance. A blocking hit
         // pulls the camera in to the hit distance. Below 0.6 the display is hidden unless aiming.
         g_fDistanceVal = Mathf.Lerp(g_fDistanceVal, g_fDistance, g_fDistanceLeap * Time.deltaTime);
-        RaycastHit splayHit;
+        RaycastHit CameraHit;
         Vector3 direction = g_Camera.position - g_ScriptTarget.position;
         int layerMask = (1 << LayerMask.NameToLayer("Default") | 1 << LayerMask.NameToLayer("Floor"));
         direction.Normalize();
-        Ray pray = new Ray(g_ScriptTarget.position, direction);
-        bool bsplayHit = Physics.SphereCast(pray, 0.15f, out splayHit, -g_fDistance, layerMask);
-        if (bsplayHit && splayHit.transform.tag != "Player" )
+        Ray CameraRay = new Ray(g_ScriptTarget.position, direction);
+        bool bCameraHit = Physics.SphereCast(CameraRay, 0.15f, out CameraHit, -g_fDistance, layerMask);
+        if (bCameraHit && CameraHit.transform.tag != "Player" )
         {
             // The hit distance is negated because the camera sits on negative local z.
-            g_Camera.localPosition = new Vector3(0, 0, -splayHit.distance);
-            if (!g_bIsAimReady && splayHit.distance < 0.6f)
+            g_Camera.localPosition = new Vector3(0, 0, -CameraHit.distance);
+            if (!g_bIsAimReady && CameraHit.distance < 0.6f)
             {
                 g_Display.SetAllEnable(false);
             }
@@ -822,20 +822,20 @@ public class PlayerCamera
     // 一般攝影機碰撞
     private void CameraCollision()
     {
-        RaycastHit playerHit;
+        RaycastHit LookHit;
 
         int layerMask = (1 << LayerMask.NameToLayer("Default") | 1 << LayerMask.NameToLayer("Floor"));
         // 一般補正器
         if (g_bIsAimReady)
         {
-            Vector3 direction3 = g_AimLookHere.position - g_AimLookHereRot.position;
-            Ray pray3 = new Ray(g_AimLookHereRot.position, direction3);
+            Vector3 lookDirection = g_AimLookHere.position - g_AimLookHereRot.position;
+            Ray LookRay = new Ray(g_AimLookHereRot.position, lookDirection);
             // Keeps the look point 0.2 short of any wall hit, so the pivot does not sit inside
             // geometry.
-            bool bplayerHit3 = Physics.SphereCast(pray3, 0.1f, out playerHit, g_fAimLookHereDisX + 0.2f, layerMask);
-            if (bplayerHit3)
+            bool bLookHit = Physics.SphereCast(LookRay, 0.1f, out LookHit, g_fAimLookHereDisX + 0.2f, layerMask);
+            if (bLookHit)
             {
-                g_AimLookHere.localPosition = new Vector3(playerHit.distance - 0.2f, 0f, 0f);
+                g_AimLookHere.localPosition = new Vector3(LookHit.distance - 0.2f, 0f, 0f);
             }
             else
             {
@@ -844,13 +844,13 @@ public class PlayerCamera
         }
         else
         {
-            Vector3 direction3 = g_PlayerLookHere.position - g_PlayerLookHereRot.position;
-            Ray pray3 = new Ray(g_PlayerLookHereRot.position, direction3);
-            bool bplayerHit3 = Physics.SphereCast(pray3, 0.1f, out playerHit, g_fPlayerLookHereDisX + 0.2f, layerMask);
-            if (bplayerHit3)
+            Vector3 lookDirection = g_PlayerLookHere.position - g_PlayerLookHereRot.position;
+            Ray LookRay = new Ray(g_PlayerLookHereRot.position, lookDirection);
+            bool bLookHit = Physics.SphereCast(LookRay, 0.1f, out LookHit, g_fPlayerLookHereDisX + 0.2f, layerMask);
+            if (bLookHit)
             {
 
-                g_PlayerLookHere.localPosition = new Vector3(playerHit.distance - 0.2f, 0f, 0f);
+                g_PlayerLookHere.localPosition = new Vector3(LookHit.distance - 0.2f, 0f, 0f);
             }
             else
             {
@@ -860,19 +860,19 @@ public class PlayerCamera
 
         // 額外補正器
         g_fDistanceVal = Mathf.Lerp(g_fDistanceVal, g_fDistance, g_fDistanceLeap * Time.deltaTime);
-        RaycastHit splayHit;
+        RaycastHit CameraHit;
         // The direction is taken from pivot to camera, so the cast follows the current view angle
         // backward.
         Vector3 direction = g_Camera.position - g_CameraLookAt.position;
         direction.Normalize();
-        Ray pray = new Ray(g_PlayerLookHere.position, direction);
-        bool bsplayHit = Physics.SphereCast(pray, 0.15f, out splayHit, -g_fDistance, layerMask);
-        if (bsplayHit && splayHit.transform.tag != "Player" )
+        Ray CameraRay = new Ray(g_PlayerLookHere.position, direction);
+        bool bCameraHit = Physics.SphereCast(CameraRay, 0.15f, out CameraHit, -g_fDistance, layerMask);
+        if (bCameraHit && CameraHit.transform.tag != "Player" )
         {
             // A wall hit overrides the smoothed distance for this frame. The smoothed value keeps
             // converging, so the camera returns smoothly once the view is clear.
-            g_Camera.localPosition = new Vector3(0, 0, -splayHit.distance);
-            if (!g_bIsAimReady && splayHit.distance < 0.6f)
+            g_Camera.localPosition = new Vector3(0, 0, -CameraHit.distance);
+            if (!g_bIsAimReady && CameraHit.distance < 0.6f)
             {
                 g_Display.SetAllEnable(false);
             }
@@ -1043,8 +1043,8 @@ public class PlayerCamera
         // Same signed-yaw derivation as the script case, facing the player's forward, with a
         // slight 10 degree downward pitch.
         float fAngle = Vector3.Angle(Vector3.forward, g_Player.forward);
-        float fAngle2 = Vector3.Angle(Vector3.forward, g_Player.right);
-        if (fAngle2 < 90f)fAngle = -fAngle;
+        float fRightAngle = Vector3.Angle(Vector3.forward, g_Player.right);
+        if (fRightAngle < 90f)fAngle = -fAngle;
 
         g_fX = fAngle;
         g_fY = 10f;     // 偏移
@@ -1054,8 +1054,8 @@ public class PlayerCamera
     {
         // Faces the player's front, as PlayerFaceMode does, with a -10 degree pitch.
         float fAngle = Vector3.Angle(Vector3.forward, -g_Player.forward);
-        float fAngle2 = Vector3.Angle(Vector3.forward, -g_Player.right);
-        if (fAngle2 < 90f)fAngle = -fAngle;
+        float fRightAngle = Vector3.Angle(Vector3.forward, -g_Player.right);
+        if (fRightAngle < 90f)fAngle = -fAngle;
 
         g_fX = fAngle;
         g_fY = -10f;     // 偏移
