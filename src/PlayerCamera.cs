@@ -940,8 +940,8 @@ public class PlayerCamera
     // 瞄準FOV設定(一般)
     public void SetNormalAimFOV()
     {
-        // Uses the value of the pitch limit constant, 60, as the aim FOV.
-        g_fFOVAim = g_fYMaxLimit;
+        // Aim FOV goes back to the normal FOV.
+        g_fFOVAim = g_fFOVNormal;
     }
     // 瞄準FOV設定(閃電)
     public void SetLightningAimFOV()
