@@ -410,7 +410,7 @@ public class PlayerCamera
                 switch (NowMagic)
                 {
                     case PlayerEffectPlay.Magic.Ice:
-                        g_SpriteIceArray.color = new Color(1f, 1f, 1f, g_fArrayAlpha * 1);
+                        g_SpriteIceArray.color = new Color(1f, 1f, 1f, g_fArrayAlpha);
                         break;
                     case PlayerEffectPlay.Magic.Fire:
                         // Fire is drawn at 75 % of the shared alpha. Ice and Null use the full
@@ -418,7 +418,7 @@ public class PlayerCamera
                         g_SpriteFireArray.color = new Color(1f, 1f, 1f, g_fArrayAlpha * 0.75f);
                         break;
                     case PlayerEffectPlay.Magic.Null:
-                        g_SpriteNullArray.color = new Color(1f, 1f, 1f, g_fArrayAlpha * 1);
+                        g_SpriteNullArray.color = new Color(1f, 1f, 1f, g_fArrayAlpha);
                         break;
                 }
             }
@@ -509,8 +509,7 @@ public class PlayerCamera
                 // and pitch, at the config distance.
                 g_Camera.localPosition = new Vector3(0, 0, g_fDistanceVal = g_fDistance = Config.GetCameraDistance());// 攝影機與角色的距離預設值
                 g_CameraLookAt.position = g_LookHere.position;
-                Quaternion nowRot = Quaternion.Euler(g_fY, g_fX, 0);
-                g_CameraLookAt.rotation = nowRot;
+                g_CameraLookAt.rotation = Quaternion.Euler(g_fY, g_fX, 0);
                 break;
             case CameraMode.ReplyNormal:
                 g_Camera.localPosition = new Vector3(0, 0, g_fDistanceVal = g_fDistance = Config.GetCameraDistance());// 攝影機與角色的距離預設值
@@ -582,8 +581,7 @@ public class PlayerCamera
         g_fY = ClampAngle(g_fY, g_fYMinLimit, g_fYMaxLimit);
 
         g_CameraLookAt.position = g_ScriptTarget.position;
-        Quaternion nowRot = Quaternion.Euler(g_fY, g_fX, 0);
-        g_CameraLookAt.rotation = nowRot;
+        g_CameraLookAt.rotation = Quaternion.Euler(g_fY, g_fX, 0);
 
         ScriptCameraCollision();
     }
@@ -600,7 +598,7 @@ public class PlayerCamera
         // config lerp factor.
         g_CameraLookAt.position = Vector3.Lerp(g_CameraLookAt.position, g_ScriptTarget.position, g_fMoveLeap * (g_SM.GetDeltaTime() * 0.8f + g_fDeltaTime * 0.2f) * Config.GetCameraMoveLerp());
         Quaternion nowRot = Quaternion.Euler(g_fY, g_fX, 0);
-        g_CameraLookAt.rotation = Quaternion.Lerp(g_CameraLookAt.rotation, nowRot, g_fRotationLeap * (Time.deltaTime));
+        g_CameraLookAt.rotation = Quaternion.Lerp(g_CameraLookAt.rotation, nowRot, g_fRotationLeap * Time.deltaTime);
         ScriptCameraCollision();
     }
     // 劇情模式
@@ -673,10 +671,9 @@ public class PlayerCamera
         g_fY = ClampAngle(g_fY, g_fYMinLimit, g_fYMaxLimit);
 
         // 轉向玩家初始剛看的地方
-        Quaternion NormalRot = Quaternion.Euler(0, g_fX, 0);
         // Only yaw turns the look-point rig. Pitch stays on the camera pivot, so the look points
         // stay level.
-        g_AimLookHereRot.rotation = NormalRot;
+        g_AimLookHereRot.rotation = Quaternion.Euler(0, g_fX, 0);
 
         if (g_bFirstFree)
         {
@@ -1079,10 +1076,10 @@ public class PlayerCamera
         // Aiming and the scripted, dead and face modes own the distance, so the config distance is
         // only applied in the normal and transition modes.
         if (g_bIsAimReady) return;
-        if (g_Mode == PlayerCamera.CameraMode.PlayerFace ||
-            g_Mode == PlayerCamera.CameraMode.Dead ||
-            g_Mode == PlayerCamera.CameraMode.Script ||
-            g_Mode == PlayerCamera.CameraMode.ScriptNoLerp) return;
+        if (g_Mode == CameraMode.PlayerFace ||
+            g_Mode == CameraMode.Dead ||
+            g_Mode == CameraMode.Script ||
+            g_Mode == CameraMode.ScriptNoLerp) return;
 
         g_fDistance = Config.GetCameraDistance();      // 攝影機與角色的距離預設值
     }
